@@ -1,0 +1,39 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityScript.Lang;
+
+[Serializable]
+public class WinLevel : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.Transform player;
+
+	public UnityEngine.Transform playerTarget;
+
+	public WinLevel()
+	{
+	}
+
+	public virtual void Update()
+	{
+		// Fires when the player is closer than 6 units. A new coroutine starts every frame the
+		// player stays in range.
+		if (!(UnityEngine.Vector3.Distance(transform.position, player.position) >= 6))
+		{
+			StartCoroutine_Auto(dead());
+		}
+	}
+
+	public virtual IEnumerator dead()
+	{
+		FadeInOut.fadeDir = 1;
+		FadeInOut.fadeSpeed = 0.2f;
+		// Each running coroutine waits 4 s and then loads the Win scene.
+		yield return new UnityEngine.WaitForSeconds((float)4);
+		UnityEngine.Application.LoadLevel("Win");
+	}
+
+	public virtual void Main()
+	{
+	}
+}
