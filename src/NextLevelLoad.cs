@@ -18,11 +18,12 @@ public class NextLevelLoad : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Fires when the player is closer than 6 units. Update runs every frame, so a new
-		// coroutine starts each frame the player stays in range.
+		// Fires once, when the player is closer than 6 units: the script then turns itself off, so
+		// Update stops while the coroutine goes on.
 		if (!(UnityEngine.Vector3.Distance(transform.position, player.position) >= 6))
 		{
 			StartCoroutine_Auto(dead());
+			enabled = false;
 		}
 	}
 

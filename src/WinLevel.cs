@@ -16,11 +16,12 @@ public class WinLevel : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Fires when the player is closer than 6 units. A new coroutine starts every frame the
-		// player stays in range.
+		// Fires once, when the player is closer than 6 units: the script then turns itself off, so
+		// Update stops while the coroutine goes on.
 		if (!(UnityEngine.Vector3.Distance(transform.position, player.position) >= 6))
 		{
 			StartCoroutine_Auto(dead());
+			enabled = false;
 		}
 	}
 
@@ -28,7 +29,7 @@ public class WinLevel : UnityEngine.MonoBehaviour
 	{
 		FadeInOut.fadeDir = 1;
 		FadeInOut.fadeSpeed = 0.2f;
-		// Each running coroutine waits 4 s and then loads the Win scene.
+		// The coroutine waits 4 s and then loads the Win scene.
 		yield return new UnityEngine.WaitForSeconds((float)4);
 		UnityEngine.Application.LoadLevel("Win");
 	}

@@ -118,6 +118,8 @@ public class GameTests
 		Loop.Frame(0.25f);
 		Assert.Equal("Level2", Application.loadedLevelName);
 		Assert.Contains("Loading complete", log.ToString());
+		Loop.Frame(0.25f);
+		Assert.Single(log.ToString().Split(Environment.NewLine), "Loading complete");
 	}
 
 	[Fact]
@@ -134,6 +136,9 @@ public class GameTests
 		Assert.Null(Application.loadedLevelName);
 		RunTo(5.25f);
 		Assert.Equal("Win", Application.loadedLevelName);
+		FadeInOut.fadeDir = -1;
+		Loop.Frame(0.25f);
+		Assert.Equal(-1, FadeInOut.fadeDir);
 	}
 
 	[Fact]
