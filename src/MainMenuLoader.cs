@@ -15,7 +15,7 @@ public class MainMenuLoader : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
-		yield return new UnityEngine.WaitForSeconds((float)2);
+		yield return new UnityEngine.WaitForSeconds(2);
 		UnityEngine.Application.LoadLevel("MainMenu");
 	}
 

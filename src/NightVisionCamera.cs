@@ -55,7 +55,7 @@ public class NightVisionCamera : UnityEngine.MonoBehaviour
 		// on.
 		NVCamera.GetComponent<UnityEngine.Camera>().enabled = false;
 		SoundListener.GetComponent<UnityEngine.AudioSource>().clip = SoundNVCameraOff;
-		SoundListener.PlayOneShot(SoundNVCameraOff, (float)0.5);
+		SoundListener.PlayOneShot(SoundNVCameraOff, 0.5f);
 		NVCameraOff = true;
 		FPSCamera.GetComponent<UnityEngine.Camera>().enabled = true;
 	}

@@ -81,22 +81,22 @@ public class OpenBunkerDoor : UnityEngine.MonoBehaviour
 		Ruchka1.GetComponent<UnityEngine.AudioSource>().clip = switchSound1;
 		// PlayOneShot plays the clip passed as its argument, not the clip field set on the line
 		// above.
-		Ruchka1.GetComponent<UnityEngine.AudioSource>().PlayOneShot(switchSound1, (float)1);
+		Ruchka1.GetComponent<UnityEngine.AudioSource>().PlayOneShot(switchSound1, 1);
 		Ruchka1.GetComponent<UnityEngine.Animation>().clip = AnimateRuchka1Open;
 		Ruchka1.GetComponent<UnityEngine.Animation>().Play();
 		yield return new UnityEngine.WaitForSeconds(AnimateRuchka1Open.length);
 		Ruchka2.GetComponent<UnityEngine.AudioSource>().clip = switchSound2;
-		Ruchka2.GetComponent<UnityEngine.AudioSource>().PlayOneShot(switchSound2, (float)1);
+		Ruchka2.GetComponent<UnityEngine.AudioSource>().PlayOneShot(switchSound2, 1);
 		Ruchka2.GetComponent<UnityEngine.Animation>().clip = AnimateRuchka2Open;
 		Ruchka2.GetComponent<UnityEngine.Animation>().Play();
 		yield return new UnityEngine.WaitForSeconds(AnimateRuchka2Open.length);
 		Ruchka3.GetComponent<UnityEngine.AudioSource>().clip = switchSound1;
-		Ruchka3.GetComponent<UnityEngine.AudioSource>().PlayOneShot(switchSound1, (float)1);
+		Ruchka3.GetComponent<UnityEngine.AudioSource>().PlayOneShot(switchSound1, 1);
 		Ruchka3.GetComponent<UnityEngine.Animation>().clip = AnimateRuchka3Open;
 		Ruchka3.GetComponent<UnityEngine.Animation>().Play();
 		yield return new UnityEngine.WaitForSeconds(AnimateRuchka3Open.length);
 		Ruchka4.GetComponent<UnityEngine.AudioSource>().clip = switchSound1;
-		Ruchka4.GetComponent<UnityEngine.AudioSource>().PlayOneShot(switchSound2, (float)1);
+		Ruchka4.GetComponent<UnityEngine.AudioSource>().PlayOneShot(switchSound2, 1);
 		Ruchka4.GetComponent<UnityEngine.Animation>().clip = AnimateRuchka4Open;
 		Ruchka4.GetComponent<UnityEngine.Animation>().Play();
 		yield return new UnityEngine.WaitForSeconds(AnimateRuchka4Open.length);
@@ -104,7 +104,7 @@ public class OpenBunkerDoor : UnityEngine.MonoBehaviour
 		// ends.
 		Door.GetComponent<UnityEngine.Collider>().enabled = false;
 		Door.GetComponent<UnityEngine.AudioSource>().clip = openSound;
-		Door.GetComponent<UnityEngine.AudioSource>().PlayOneShot(openSound, (float)1);
+		Door.GetComponent<UnityEngine.AudioSource>().PlayOneShot(openSound, 1);
 		Door.GetComponent<UnityEngine.Animation>().clip = DoorOpen;
 		Door.GetComponent<UnityEngine.Animation>().Play();
 		yield return new UnityEngine.WaitForSeconds(DoorOpen.length);
@@ -120,29 +120,29 @@ public class OpenBunkerDoor : UnityEngine.MonoBehaviour
 	{
 		Door.GetComponent<UnityEngine.Collider>().enabled = false;
 		Door.GetComponent<UnityEngine.AudioSource>().clip = closeSound;
-		Door.GetComponent<UnityEngine.AudioSource>().PlayOneShot(closeSound, (float)1);
+		Door.GetComponent<UnityEngine.AudioSource>().PlayOneShot(closeSound, 1);
 		Door.GetComponent<UnityEngine.Animation>().clip = DoorClose;
 		Door.GetComponent<UnityEngine.Animation>().Play();
 		yield return new UnityEngine.WaitForSeconds(DoorClose.length);
 		dclosed = true;
 		Door.GetComponent<UnityEngine.Collider>().enabled = true;
 		Ruchka1.GetComponent<UnityEngine.AudioSource>().clip = switchSound2;
-		Ruchka1.GetComponent<UnityEngine.AudioSource>().PlayOneShot(switchSound2, (float)1);
+		Ruchka1.GetComponent<UnityEngine.AudioSource>().PlayOneShot(switchSound2, 1);
 		Ruchka1.GetComponent<UnityEngine.Animation>().clip = AnimateRuchka1Close;
 		Ruchka1.GetComponent<UnityEngine.Animation>().Play();
 		yield return new UnityEngine.WaitForSeconds(AnimateRuchka1Close.length);
 		Ruchka2.GetComponent<UnityEngine.AudioSource>().clip = switchSound2;
-		Ruchka2.GetComponent<UnityEngine.AudioSource>().PlayOneShot(switchSound1, (float)1);
+		Ruchka2.GetComponent<UnityEngine.AudioSource>().PlayOneShot(switchSound1, 1);
 		Ruchka2.GetComponent<UnityEngine.Animation>().clip = AnimateRuchka2Close;
 		Ruchka2.GetComponent<UnityEngine.Animation>().Play();
 		yield return new UnityEngine.WaitForSeconds(AnimateRuchka2Close.length);
 		Ruchka3.GetComponent<UnityEngine.AudioSource>().clip = switchSound2;
-		Ruchka3.GetComponent<UnityEngine.AudioSource>().PlayOneShot(switchSound2, (float)1);
+		Ruchka3.GetComponent<UnityEngine.AudioSource>().PlayOneShot(switchSound2, 1);
 		Ruchka3.GetComponent<UnityEngine.Animation>().clip = AnimateRuchka3Close;
 		Ruchka3.GetComponent<UnityEngine.Animation>().Play();
 		yield return new UnityEngine.WaitForSeconds(AnimateRuchka3Close.length);
 		Ruchka4.GetComponent<UnityEngine.AudioSource>().clip = switchSound2;
-		Ruchka4.GetComponent<UnityEngine.AudioSource>().PlayOneShot(switchSound1, (float)1);
+		Ruchka4.GetComponent<UnityEngine.AudioSource>().PlayOneShot(switchSound1, 1);
 		Ruchka4.GetComponent<UnityEngine.Animation>().clip = AnimateRuchka4Close;
 		Ruchka4.GetComponent<UnityEngine.Animation>().Play();
 		// After the last handle clip the coroutine just ends; dclosed was already set above.

@@ -43,7 +43,7 @@ public class OpenCloseDoor : UnityEngine.MonoBehaviour
 		// The collider is off only while the door opens.
 		Door.GetComponent<UnityEngine.Collider>().enabled = false;
 		Door.GetComponent<UnityEngine.AudioSource>().clip = openSound;
-		Door.GetComponent<UnityEngine.AudioSource>().PlayOneShot(openSound, (float)1);
+		Door.GetComponent<UnityEngine.AudioSource>().PlayOneShot(openSound, 1);
 		Door.GetComponent<UnityEngine.Animation>().clip = DoorOpen;
 		Door.GetComponent<UnityEngine.Animation>().Play();
 		yield return new UnityEngine.WaitForSeconds(DoorOpen.length);
@@ -57,7 +57,7 @@ public class OpenCloseDoor : UnityEngine.MonoBehaviour
 	public virtual IEnumerator Close()
 	{
 		Door.GetComponent<UnityEngine.AudioSource>().clip = closeSound;
-		Door.GetComponent<UnityEngine.AudioSource>().PlayOneShot(closeSound, (float)1);
+		Door.GetComponent<UnityEngine.AudioSource>().PlayOneShot(closeSound, 1);
 		Door.GetComponent<UnityEngine.Animation>().clip = DoorClose;
 		Door.GetComponent<UnityEngine.Animation>().Play();
 		yield return new UnityEngine.WaitForSeconds(DoorClose.length);

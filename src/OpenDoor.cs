@@ -35,7 +35,7 @@ public class OpenDoor : UnityEngine.MonoBehaviour
 		// The collider is off for DoorOpen.length seconds and then turned back on.
 		Door.GetComponent<UnityEngine.Collider>().enabled = false;
 		Door.GetComponent<UnityEngine.AudioSource>().clip = openSound;
-		Door.GetComponent<UnityEngine.AudioSource>().PlayOneShot(openSound, (float)1);
+		Door.GetComponent<UnityEngine.AudioSource>().PlayOneShot(openSound, 1);
 		Door.GetComponent<UnityEngine.Animation>().clip = DoorOpen;
 		Door.GetComponent<UnityEngine.Animation>().Play();
 		yield return new UnityEngine.WaitForSeconds(DoorOpen.length);

@@ -22,7 +22,7 @@ public class PickupWeapons : UnityEngine.MonoBehaviour
 		// active sets whether the GameObject itself is active.
 		weapon1.active = true;
 		weapon.active = false;
-		yield return new UnityEngine.WaitForSeconds((float)0.4);
+		yield return new UnityEngine.WaitForSeconds(0.4f);
 		UnityEngine.Object.Destroy(weapon1);
 		UnityEngine.Object.Destroy(weapon);
 	}

@@ -34,7 +34,7 @@ public class TriggerGlasONOF : UnityEngine.MonoBehaviour
 		audioEnter.Play();
 		OBJ.active = true;
 		// After 2 s the fade reverses and thisObject is destroyed.
-		yield return new UnityEngine.WaitForSeconds((float)2);
+		yield return new UnityEngine.WaitForSeconds(2);
 		FadeOutAndDestroy();
 	}
 

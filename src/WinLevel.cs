@@ -30,7 +30,7 @@ public class WinLevel : UnityEngine.MonoBehaviour
 		FadeInOut.fadeDir = 1;
 		FadeInOut.fadeSpeed = 0.2f;
 		// The coroutine waits 4 s and then loads the Win scene.
-		yield return new UnityEngine.WaitForSeconds((float)4);
+		yield return new UnityEngine.WaitForSeconds(4);
 		UnityEngine.Application.LoadLevel("Win");
 	}
 

@@ -15,7 +15,7 @@ public class Dead : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
-		yield return new UnityEngine.WaitForSeconds((float)8);
+		yield return new UnityEngine.WaitForSeconds(8);
 		UnityEngine.Application.LoadLevel("MainMenu");
 	}
 

@@ -15,7 +15,7 @@ public class Intro : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
-		yield return new UnityEngine.WaitForSeconds((float)30);
+		yield return new UnityEngine.WaitForSeconds(30);
 		UnityEngine.Application.LoadLevel("LoadLevel1");
 	}
 

@@ -15,7 +15,7 @@ public class Loadlevel3 : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
-		yield return new UnityEngine.WaitForSeconds((float)3);
+		yield return new UnityEngine.WaitForSeconds(3);
 		UnityEngine.Application.LoadLevel("Level3");
 	}
 
