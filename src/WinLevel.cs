@@ -18,7 +18,7 @@ public class WinLevel : UnityEngine.MonoBehaviour
 	{
 		// Fires once, when the player is closer than 6 units: the script then turns itself off, so
 		// Update stops while the coroutine goes on.
-		if (!(UnityEngine.Vector3.Distance(transform.position, player.position) >= 6))
+		if (UnityEngine.Vector3.Distance(transform.position, player.position) < 6)
 		{
 			StartCoroutine_Auto(dead());
 			enabled = false;
