@@ -40,24 +40,24 @@ public class NightVisionCamera : UnityEngine.MonoBehaviour
 	{
 		// The first-person camera is disabled before the night-vision camera is enabled. After
 		// each switch only one of the two is on.
-		FPSCamera.GetComponent<UnityEngine.Camera>().enabled = false;
+		FPSCamera.enabled = false;
 		SoundListener.GetComponent<UnityEngine.AudioSource>().clip = SoundNVCameraOn;
 		// Play replaces whatever the source is playing. Off uses PlayOneShot at half volume
 		// instead.
 		SoundListener.Play();
 		NVCameraOff = false;
-		NVCamera.GetComponent<UnityEngine.Camera>().enabled = true;
+		NVCamera.enabled = true;
 	}
 
 	public virtual void Off()
 	{
 		// This mirrors On: the night-vision camera goes off and the first-person camera comes back
 		// on.
-		NVCamera.GetComponent<UnityEngine.Camera>().enabled = false;
+		NVCamera.enabled = false;
 		SoundListener.GetComponent<UnityEngine.AudioSource>().clip = SoundNVCameraOff;
 		SoundListener.PlayOneShot(SoundNVCameraOff, 0.5f);
 		NVCameraOff = true;
-		FPSCamera.GetComponent<UnityEngine.Camera>().enabled = true;
+		FPSCamera.enabled = true;
 	}
 
 	public virtual void Main()
